@@ -1,0 +1,90 @@
+using UnityEngine;
+
+public class button4 : MonoBehaviour
+{
+	bool tekan;
+	bool cheat;
+	GameObject[] objek;
+	
+	Animator anim;
+	public static bool push=false;
+	Collider target;
+	public static bool ya;
+	ParticleSystem partikel;
+	
+	float timePush;
+	float timeTekan;
+	float waktu;
+	
+	void Start ()
+	{
+		GameObject technique = GameObject.FindGameObjectWithTag ("List4");
+		anim = technique.GetComponentInChildren<Animator> ();
+		partikel = this.GetComponentInChildren<ParticleSystem> ();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		waktu = waktu + Time.deltaTime;
+		if (Input.GetKey (KeyCode.F)||Input.GetKey(KeyCode.JoystickButton5)) {
+			push = true;
+		}
+		// Equal push and entry times mark a press that landed in the note's entry frame, and that
+		// press scores nothing.
+		if(timePush == timeTekan){
+			cheat = true;
+		}
+
+		if (push == true) {
+			timePush = waktu;
+			anim.SetBool ("pushed", true);
+	
+			// A hit destroys the note, plays the particles and adds 10 points.
+			if (tekan == true && cheat==false) {
+				Object.Destroy (target.gameObject);
+				Debug.Log ("yes");
+				partikel.Play ();
+				tekan = false;
+				score.Score = score.Score + 10;
+				
+			}
+			push = false;
+			song.Iya = true;
+					
+		} else {
+			anim.SetBool ("pushed", false);
+			// Without a press, the note flag is dropped every frame and set again by OnTriggerStay
+			// while the note stays inside.
+			if (tekan) {				
+				tekan = false;
+			}
+			
+			cheat = false;
+			song.Iya = false;
+				
+		}
+		
+	}
+		
+	
+	void OnTriggerStay (Collider col)
+	{
+		if (col.tag == "Player") {
+			target = col;
+			tekan = true;
+		} 
+			
+		if (col.tag == "FingerTip") {
+			push = true;
+		}
+	}
+		
+	void OnTriggerEnter (Collider col)
+	{
+		if (col.tag == "Player") {
+			timeTekan = waktu;
+				
+		}
+	}
+}
