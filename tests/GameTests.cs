@@ -15,9 +15,8 @@ public class GameTests
 
     static Game Start()
     {
-        var file = Path.GetTempFileName();
-        File.WriteAllText(file, Songs);
-        return new Game(file);
+        File.WriteAllText("test-songs.txt", Songs);
+        return new Game("test-songs.txt");
     }
 
     static Game List()
