@@ -54,11 +54,6 @@ public class button5 : MonoBehaviour
 					
 		} else {
 			anim.SetBool ("pushed", false);
-			// Without a press, the note flag is dropped every frame and set again by OnTriggerStay
-			// while the note stays inside.
-			if (tekan) {				
-				tekan = false;
-			}
 			
 			cheat = false;
 			song.Iya = false;
@@ -85,6 +80,13 @@ public class button5 : MonoBehaviour
 		if (col.tag == "Player") {
 			timeTekan = waktu;
 				
+		}
+	}
+
+	void OnTriggerExit (Collider col)
+	{
+		if (col.tag == "Player") {
+			tekan = false;
 		}
 	}
 }

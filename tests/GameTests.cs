@@ -10,8 +10,8 @@ using Xunit;
 
 public class GameTests
 {
-    // Speed 10: a note at second t is on its lane from about 3.9 + t to 4.1 + t s into the level.
-    const string Songs = "Alpha;Ann;Easy;5;10;1@1 2@2 3@3\nBeta;Bob;Medium;6;12;4@1\nGamma;Gil;Hard;7;8;5@1\nDelta;Dee;Expert;4;10;6@1\n";
+    // Speed 10: a note at second t is on its lane from about 2.9 + t to 3.1 + t s into the level.
+    const string Songs = "Alpha;Ann;Easy;5;10;1@1 2@2 3@3\nBeta;Bob;Medium;6;12;4@1\nGamma;Gil;Hard;7;8;5@1\nDelta;Dee;Expert;4;10;2@1 3@1 4@1 5@1 6@1\n";
 
     static Game Start()
     {
@@ -103,6 +103,14 @@ public class GameTests
         game.Command("wait 0.95");
         game.Command("finger -5 0 0");
         Assert.Equal(20, score.Score);
+
+        // A frame too short for a physics step still finds each note inside its lane.
+        game = List();
+        Play(game, "Delta");
+        game.Command("wait 4");
+        Engine.Keys.UnionWith(new[] { KeyCode.S, KeyCode.D, KeyCode.F, KeyCode.G, KeyCode.H });
+        Engine.Frame(0.001f);
+        Assert.Equal(50, score.Score);
     }
 
     [Fact]
