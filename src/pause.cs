@@ -74,6 +74,7 @@ public class pause : MonoBehaviour {
 	}
 
 	public void toSongList(){
+		Time.timeScale = 1;
 		Application.LoadLevel ("song_list");
 	}
 	

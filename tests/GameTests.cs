@@ -149,7 +149,9 @@ public class GameTests
         Assert.Equal(1f, Time.timeScale);
         Assert.DoesNotContain("Song list", game.Command("wait 8.4"));
         Assert.EndsWith("Song list", game.Command("wait 0.2"));
+        game.Command("Escape");
         Assert.StartsWith("song_list:", game.Command("click Song list"));
+        Assert.Equal(1f, Time.timeScale);
         game.Command("wait 0.1");
         Play(game, "Alpha");
         game.Command("Escape");
