@@ -56,13 +56,10 @@ public class SongList : MonoBehaviour {
 
 			
 			
-			// The i-th tagged object is taken to be the row just created.
-			GameObject[] items = GameObject.FindGameObjectsWithTag("List");
+			Text[] texts = newButton.GetComponentsInChildren<Text>();
+			Image[] images = newButton.GetComponentsInChildren<Image>();
 			
-			Text[] texts = items[i].GetComponentsInChildren<Text>();
-			Image[] images = items[i].GetComponentsInChildren<Image>();
-			
-			Button btn = items[i].GetComponentInChildren<Button>();
+			Button btn = newButton.GetComponentInChildren<Button>();
 		
 			texts[0].text = Artist[i];
 			texts [1].text = Title[i];
