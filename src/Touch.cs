@@ -39,4 +39,9 @@ public class Touch : MonoBehaviour
 
 		
 	}
+
+	void OnDestroy ()
+	{
+		controller.Dispose ();
+	}
 }

@@ -21,6 +21,7 @@ namespace Leap
 
         public void EnableGesture(Gesture.GestureType type) { Device.Gestures.Add(type); }
         public Frame Frame() { return new Frame(); }
+        public void Dispose() { }
     }
 
     public class Config
