@@ -20,8 +20,8 @@ public class button1 : MonoBehaviour
 	
 	void Start ()
 	{
-		GameObject technique = GameObject.FindGameObjectWithTag ("List");
-		anim = technique.GetComponentInChildren<Animator> ();
+		GameObject key = GameObject.FindGameObjectWithTag ("List");
+		anim = key.GetComponentInChildren<Animator> ();
 		partikel = this.GetComponentInChildren<ParticleSystem> ();
 		Source = this.GetComponentInParent<AudioSource>();
 		Source.clip = Miss;

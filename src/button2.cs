@@ -18,8 +18,8 @@ public class button2 : MonoBehaviour
 	
 	void Start ()
 	{
-		GameObject technique = GameObject.FindGameObjectWithTag ("List2");
-		anim = technique.GetComponentInChildren<Animator> ();
+		GameObject key = GameObject.FindGameObjectWithTag ("List2");
+		anim = key.GetComponentInChildren<Animator> ();
 		partikel = this.GetComponentInChildren<ParticleSystem> ();
 	}
 	

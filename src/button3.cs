@@ -19,8 +19,8 @@ public class button3 : MonoBehaviour
 	
 	void Start ()
 	{
-		GameObject technique = GameObject.FindGameObjectWithTag ("List3");
-		anim = technique.GetComponentInChildren<Animator> ();
+		GameObject key = GameObject.FindGameObjectWithTag ("List3");
+		anim = key.GetComponentInChildren<Animator> ();
 		partikel = this.GetComponentInChildren<ParticleSystem> ();
 	}
 	

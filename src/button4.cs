@@ -18,8 +18,8 @@ public class button4 : MonoBehaviour
 	
 	void Start ()
 	{
-		GameObject technique = GameObject.FindGameObjectWithTag ("List4");
-		anim = technique.GetComponentInChildren<Animator> ();
+		GameObject key = GameObject.FindGameObjectWithTag ("List4");
+		anim = key.GetComponentInChildren<Animator> ();
 		partikel = this.GetComponentInChildren<ParticleSystem> ();
 	}
 	

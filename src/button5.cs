@@ -18,8 +18,8 @@ public class button5 : MonoBehaviour
 	
 	void Start ()
 	{
-		GameObject technique = GameObject.FindGameObjectWithTag ("List5");
-		anim = technique.GetComponentInChildren<Animator> ();
+		GameObject key = GameObject.FindGameObjectWithTag ("List5");
+		anim = key.GetComponentInChildren<Animator> ();
 		partikel = this.GetComponentInChildren<ParticleSystem> ();
 	}
 	
