@@ -82,8 +82,8 @@ public class pause : MonoBehaviour {
 	/// <summary>
 	/// Passing true resumes and passing false freezes; the return value is the new paused state.
 	/// </summary>
-	public bool togglePause(bool pause){
-		if (pause) {
+	public bool togglePause(bool resume){
+		if (resume) {
 			Time.timeScale = 1;
 			return false;
 		} else {
