@@ -9,10 +9,10 @@ public class Background : MonoBehaviour {
 		// backdrop.
 		for (int i=0;i<SongList.Size;i++) 
 		{
-			GameObject temp=GameObject.Find(SongList.TitleList[i]);
+			GameObject backdrop=GameObject.Find(SongList.TitleList[i]);
 			if(SongList.TitleList[i]!=SongList.SelectedTitle)
 			{
-				Destroy(temp.gameObject);
+				Destroy(backdrop.gameObject);
 			}
 		}
 		Speed = SongList.SelectedSpeed;
