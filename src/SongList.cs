@@ -87,14 +87,14 @@ public class SongList : MonoBehaviour {
 			
 			
 			// Per-row copies make each listener keep this row's values, not the last row's.
-			string Ti=Title[i];
-			string Ar = Artist[i];
-			AudioClip Mu = Music[i];
-			float AL = AudioLength[i];
-			float S = Speed[i];
+			string title = Title[i];
+			string artist = Artist[i];
+			AudioClip music = Music[i];
+			float audioLength = AudioLength[i];
+			float speed = Speed[i];
 			
 			btn.onClick.AddListener(() => 
-			{SelectSong(Ti, Ar, Mu, AL, S);});
+			{SelectSong(title, artist, music, audioLength, speed);});
 		}
 		
 		
