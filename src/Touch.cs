@@ -22,9 +22,9 @@ public class Touch : MonoBehaviour
 	{
 		Frame frame = controller.Frame();
 		Pointable pointable = frame.Pointables.Frontmost;
-		Vector vector = pointable.StabilizedTipPosition;
+		Vector tipPosition = pointable.StabilizedTipPosition;
 		InteractionBox iBox = controller.Frame ().InteractionBox;
-		Vector normalizedPoint = iBox.NormalizePoint (vector);
+		Vector normalizedPoint = iBox.NormalizePoint (tipPosition);
 		
 		// Maps the normalized 0..1 box coordinates onto a 1024x768 space with y flipped, so a tip
 		// at normalized (0.5, 0.25) gives x 512, y 576.
@@ -32,7 +32,7 @@ public class Touch : MonoBehaviour
 		float y = 768 - normalizedPoint.y * 768;
 		
 		if (pointable.TouchZone == Pointable.Zone.ZONE_TOUCHING) {
-			Vector3 viewportPoint = button.transform.position;
+			Vector3 buttonPosition = button.transform.position;
 				
 			Debug.Log (x + "-" + y);
 		}
